@@ -1,0 +1,12 @@
+using System;
+
+namespace ixtaTra.Core.Models
+{
+    [Flags]
+    public enum BookingType : int
+    {
+        VehicleBooking = 1,
+        PropertyBooking = 2,
+        TransferBooking = 4
+    }
+}

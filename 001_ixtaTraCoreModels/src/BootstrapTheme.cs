@@ -1,0 +1,52 @@
+using System.ComponentModel;
+
+namespace ixtaTra.Core.Models
+{
+    public enum BootstrapTheme : int
+    {
+        [Description("bootstrap/v4.6.0/css/bootstrap.min.css")]
+        Default,
+        [Description("bootswatch/v4.6.0/cerulean/bootstrap.min.css")]
+        Cerulean,
+        [Description("bootswatch/v4.6.0/cosmo/bootstrap.min.css")]
+        Cosmo,
+        [Description("bootswatch/v4.6.0/cyborg/bootstrap.min.css")]
+        Cyborg,
+        [Description("bootswatch/v4.6.0/darkly/bootstrap.min.css")]
+        Darkly,
+        [Description("bootswatch/v4.6.0/flatly/bootstrap.min.css")]
+        Flatly,
+        [Description("bootswatch/v4.6.0/journal/bootstrap.min.css")]
+        Journal,
+        [Description("bootswatch/v4.6.0/litera/bootstrap.min.css")]
+        Litera,
+        [Description("bootswatch/v4.6.0/lumen/bootstrap.min.css")]
+        Lumen,
+        [Description("bootswatch/v4.6.0/lux/bootstrap.min.css")]
+        Lux,
+        [Description("bootswatch/v4.6.0/materia/bootstrap.min.css")]
+        Materia,
+        [Description("bootswatch/v4.6.0/minty/bootstrap.min.css")]
+        Minty,
+        [Description("bootswatch/v4.6.0/pulse/bootstrap.min.css")]
+        Pulse,
+        [Description("bootswatch/v4.6.0/sandstone/bootstrap.min.css")]
+        Sandstone,
+        [Description("bootswatch/v4.6.0/simplex/bootstrap.min.css")]
+        Simplex,
+        [Description("bootswatch/v4.6.0/sketchy/bootstrap.min.css")]
+        Sketchy,
+        [Description("bootswatch/v4.6.0/slate/bootstrap.min.css")]
+        Slate,
+        [Description("bootswatch/v4.6.0/solar/bootstrap.min.css")]
+        Solar,
+        [Description("bootswatch/v4.6.0/spacelab/bootstrap.min.css")]
+        Spacelab,
+        [Description("bootswatch/v4.6.0/superhero/bootstrap.min.css")]
+        Superhero,
+        [Description("bootswatch/v4.6.0/united/bootstrap.min.css")]
+        United,
+        [Description("bootswatch/v4.6.0/yeti/bootstrap.min.css")]
+        Yeti
+    }
+}

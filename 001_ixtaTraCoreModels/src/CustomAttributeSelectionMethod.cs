@@ -1,0 +1,8 @@
+namespace ixtaTra.Core.Models
+{
+    public enum CustomAttributeSelectionMethod : byte
+    {
+        DropDownList = 0,
+        RadioButtons = 1
+    }
+}

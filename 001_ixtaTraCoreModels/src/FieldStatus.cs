@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public enum FieldStatus : byte
+    {
+        Hidden, Optional, Required
+    }
+}

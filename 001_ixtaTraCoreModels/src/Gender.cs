@@ -1,0 +1,8 @@
+namespace ixtaTra.Core.Models
+{
+    public enum Gender : byte
+    {
+        Male = 1,
+        Female = 2
+    }
+}

@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public interface ICustomAttributeOptionTranslation
+    {
+        string Text { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public interface ICustomAttributeTranslation
+    {
+        string Name { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public interface ICustomFieldOptionTranslation
+    {
+        string Text { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public interface ICustomFieldTranslation
+    {
+        string Title { get; set; }
+    }
+}

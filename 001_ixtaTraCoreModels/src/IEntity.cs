@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public interface IEntity<TKey>
+    {
+        TKey Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public interface IEntityView<TKey>
+    {
+        TKey Id { get; }
+    }
+}

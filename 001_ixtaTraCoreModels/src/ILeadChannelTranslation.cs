@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public interface ILeadChannelTranslation
+    {
+        string Name { get; set; }
+    }
+}

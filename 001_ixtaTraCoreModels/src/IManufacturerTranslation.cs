@@ -1,0 +1,9 @@
+namespace ixtaTra.Core.Models
+{
+    public interface IManufacturerTranslation
+    {
+        string Description { get; set; }
+
+        string MetaDescription { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public interface IProductVariantTranslation
+    {
+        string Name { get; set; }
+    }
+}

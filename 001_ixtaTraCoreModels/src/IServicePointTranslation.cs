@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public interface IServicePointTranslation
+    {
+        string Name { get; set; }
+    }
+}

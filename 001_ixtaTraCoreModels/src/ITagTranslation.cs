@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public interface ITagTranslation
+    {
+        string Name { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+using LanveRen.System.Helpers;
+
+namespace ixtaTra.Core.Models
+{
+    public interface IUserCreatedEntity : IAccountEntity
+    {
+        DateTime CreatedOn { get; set; }
+        long? CreatedByUserId { get; set; }
+        User CreatedByUser { get; set; }
+    }
+}

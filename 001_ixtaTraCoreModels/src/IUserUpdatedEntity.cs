@@ -1,0 +1,11 @@
+using System;
+using LanveRen.System.Helpers;
+
+namespace ixtaTra.Core.Models
+{
+    public interface IUserUpdatedEntity : IAccountEntity
+    {
+        DateTime? UpdatedOn { get; set; }
+        long? UpdatedByUserId { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace ixtaTra.Core.Models
+{
+    public class ProductAccessory : ProductRelation
+    {
+    }
+}

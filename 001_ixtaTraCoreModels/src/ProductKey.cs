@@ -1,0 +1,5 @@
+namespace ixtaTra.Core.Models;
+
+public class ProductKey : EntityKey
+{
+}

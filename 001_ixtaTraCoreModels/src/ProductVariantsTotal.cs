@@ -1,0 +1,13 @@
+using ixtaTra.Core.Abstractions;
+
+namespace ixtaTra.Core.Models
+{
+    public class ProductVariantsTotal : IAccountEntity
+    {
+        public int AccountId { get; set; }
+
+        public long ProductId { get; set; }
+
+        public int TotalVariants { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using ixtaTra.Core.Abstractions;
+
+namespace ixtaTra.Core.Models
+{
+    public class ReportFilter : ChartFilter, IAccountEntity
+    {
+        public int AccountId { get; set; }
+
+        public long ReportId { get; set; }
+
+        public short FilterId { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using ixtaTra.Core.Models;
+
+namespace ixtaTra.Core.Models
+{
+    public class Seller : ContactEntity
+    {
+
+
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public enum SiteEventActionType : byte
+    {
+        RunScript = 1,
+    }
+}

@@ -1,0 +1,8 @@
+namespace ixtaTra.Core.Models
+{
+    public class StringTranslation : ITranslation
+    {
+        public string LanguageCode { get; set; }
+        public string Value { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ixtaTra.Core.Models
+{
+    public class UserDashboard
+    {
+        public DashboardPeriod Period { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using ixtaTra.Core.Models;
+using System.Net;
+using System.Threading.Tasks;
+
+namespace ixtaTra.Core
+{
+    public interface IGeolocationService
+    {
+        Task<Geolocation> GetGeolocationInfoAsync(IPAddress ipAddress);
+    }
+}

@@ -1,0 +1,7 @@
+namespace System.Collections.Generic
+{
+    public interface IDictionaryItem<TKey>
+    {
+        TKey Key { get; }
+    }
+}

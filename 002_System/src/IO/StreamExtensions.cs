@@ -1,0 +1,23 @@
+using Guid = System.Guid;
+using System.Security.Cryptography;
+
+
+namespace System.IO
+{
+	public static class StreamExtensions
+	{
+		public static Guid ToMd5Hash(this Stream s)
+		{
+			using var md5 = new MD5CryptoServiceProvider();
+			return new Guid( md5.ComputeHash(s));
+		}
+
+		public static byte[] GetBytes(this Stream stream)
+		{
+			byte[] bytes = new byte[stream.Length];
+			using var reader = new BinaryReader(stream);
+			reader.Read(bytes, 0, bytes.Length);
+			return bytes;
+		}
+	}
+}
