@@ -3,6 +3,21 @@ using Newtonsoft.Json;
 
 namespace ixtaTra.Core.Models
 {
+    public class Address : IAddress
+    {
+        public string CountryCode { get; set; }
+
+        public string RegionCode { get; set; }
+
+        public string PostalCode { get; set; }
+
+        public string City { get; set; }
+
+        public string District { get; set; }
+
+        public string Street { get; set; }
+    }
+
     public class CountryPostalCode
     {
         string _countryCode;

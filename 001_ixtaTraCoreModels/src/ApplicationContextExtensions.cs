@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using ixtaTra.Core.Models;
-using NorthWeb.System.Helpers;
 
 namespace ixtaTra.Core.Models
 {

@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using NorthWeb.System.Helpers;
 
 namespace ixtaTra.Core.Models
 {

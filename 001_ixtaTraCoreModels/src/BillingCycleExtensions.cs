@@ -1,4 +1,3 @@
-using NorthWeb.System.Helpers;
 
 
 namespace ixtaTra.Core.Models

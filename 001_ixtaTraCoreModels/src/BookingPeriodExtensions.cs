@@ -1,4 +1,3 @@
-using NorthWeb.System;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Runtime.ConstrainedExecution;
-using NorthWeb.System.Helpers;
 
 namespace ixtaTra.Core.Models
 {

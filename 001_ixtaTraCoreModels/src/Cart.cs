@@ -4,13 +4,13 @@ using System.Linq;
 
 namespace ixtaTra.Core.Models
 {
-    public class Cart : IAccountEntity, IEntity<long>, Core.ICart
+    public class Cart : IAccountEntity, IEntity<long>, ICart
     {
         public long Id { get; set; }
         public int AccountId { get; set; }
         public long SiteId { get; set; }
         public virtual ICollection<CartItem> Items { get; set; } = new List<CartItem>();
-        System.Collections.Generic.IEnumerable<ICartItem> Core.ICart.Items => Items;
+        System.Collections.Generic.IEnumerable<ICartItem> ICart.Items => Items;
         public bool HasShipping => Items.Any(e => e.Product.Type == ProductType.Merchandise);
 
         public PickupLocation PickupLocation { get; set; }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
-using NorthWeb.System.Helpers;
 
 namespace ixtaTra.Core.Models
 {
@@ -14,7 +13,7 @@ namespace ixtaTra.Core.Models
 
         public static BookingType GetBookingType(this IEnumerable<ICartItem> items)
         {
-            var type = BookingType.NoBooking;
+            var type = BookingType.None;
             if (items != null)
             {
                 if (items.Any(e => e.ProductType == ProductType.VehicleBooking))

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using NorthWeb.System;
 
 namespace ixtaTra.Core.Models
 {

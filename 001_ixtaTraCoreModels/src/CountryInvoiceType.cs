@@ -3,7 +3,6 @@ using System.ComponentModel.DataAnnotations;
 
 namespace ixtaTra.Core.Models
 {
-    using ixtaTra.Core.Models.Strings;
     public class CountryInvoiceType
     {
         public string CountryCode { get; private set; }

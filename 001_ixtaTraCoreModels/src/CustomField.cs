@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using ixtaTra.Core.Models.Strings;
 
 namespace ixtaTra.Core.Models
 {

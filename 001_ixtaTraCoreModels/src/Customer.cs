@@ -24,7 +24,7 @@ namespace ixtaTra.Core.Models
         public virtual ICollection<CustomerShippingAddress> ShippingAddresses { get; set; } = new List<CustomerShippingAddress>();
     }
 
-    public class CustomerShippingAddress : IAccountEntity, IAddressEntity
+    public class CustomerShippingAddress : IAccountEntity, IAddressEntity, IShippingAddress
     {
         public int AccountId { get; set; }
         public long CustomerId { get; set; }

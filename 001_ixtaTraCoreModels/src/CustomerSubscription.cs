@@ -33,7 +33,7 @@ namespace ixtaTra.Core.Models
         public long? PaymentProviderId { get; set; }
         public virtual PaymentProvider PaymentProvider { get; set; }
         public string RecurringBillingToken { get; set; }
-        public virtual BillingCycle BillingCycle { get; set; } = new BillingCycle(1, TimeInterval.Month);
+        public virtual BillingCycle BillingCycle { get; set; } = new BillingCycle(1, TimeInterval.Months);
         public virtual BillingCycle Delay { get; set; } = new BillingCycle();
 
         public SubscriptionStatus Status

@@ -1,4 +1,3 @@
-using ixtaTra.Core.Services;
 using System;
 using System.Collections.Generic;
 

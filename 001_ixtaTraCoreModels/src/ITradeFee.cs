@@ -1,4 +1,3 @@
-using LanveRen.System.Helpers;
 
 namespace ixtaTra.Core.Models
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using LanveRen.System.Helpers;
 
 namespace ixtaTra.Core.Models
 {

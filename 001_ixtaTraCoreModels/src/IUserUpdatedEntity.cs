@@ -1,5 +1,4 @@
 using System;
-using LanveRen.System.Helpers;
 
 namespace ixtaTra.Core.Models
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using ixtaTra.Core.Abstractions;
 using Newtonsoft.Json;
 
 using static System.StringExtensions;

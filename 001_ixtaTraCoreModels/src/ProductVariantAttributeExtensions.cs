@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using ixtaTra.Core.Abstractions;
 using Newtonsoft.Json;
 using System.Text;
 using static System.StringExtensions;

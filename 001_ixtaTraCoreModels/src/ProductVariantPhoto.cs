@@ -1,5 +1,4 @@
 using System;
-using ixtaTra.Core.Abstractions;
 
 namespace ixtaTra.Core.Models
 {

@@ -1,4 +1,3 @@
-using ixtaTra.Core.Abstractions;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,3 @@
-using ixtaTra.Core.Abstractions;
 
 namespace ixtaTra.Core.Models
 {

@@ -1,4 +1,3 @@
-using ixtaTra.Core.Abstractions;
 using System.Collections.Generic;
 
 namespace ixtaTra.Core.Models

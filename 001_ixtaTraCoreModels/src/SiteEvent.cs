@@ -9,7 +9,6 @@ using System;
 
 using Newtonsoft.Json;
 
-using NorthWeb.System.Helpers;
 
 namespace ixtaTra.Core.Models
 {

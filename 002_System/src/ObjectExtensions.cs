@@ -280,6 +280,11 @@ namespace System
             return obj?.ToString().ToLower();
         }
 
+        public static bool IsNull(this object obj)
+        {
+            return obj == null;
+        }
+
         public static Tout CheckNull<Tin, Tout>(this Tin t, Func<Tin, Tout> whenNotNull) where Tin : class
         {
             return t != null ? whenNotNull.Invoke(t) : default(Tout);
