@@ -93,8 +93,6 @@ namespace System
 
             if (!hasMinorUnit)
                 parts.Add("0");
-            else
-                parts[1] = parts[1].TrimEnd('0');
             if (parts[1] == string.Empty)
                 parts[1] = "0";
 

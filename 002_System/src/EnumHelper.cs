@@ -17,6 +17,7 @@ namespace System
 				.Where(m =>
 					m.Name == nameof(Enum.TryParse) &&
 					m.GetParameters().Length == 3 &&
+					m.GetParameters()[0].ParameterType == typeof(string) &&
 					m.IsGenericMethodDefinition)
 				.Single();
 		}

@@ -75,11 +75,11 @@ namespace System
 		/// <summary>
 		/// The ones
 		/// </summary>
-		private static readonly string[] Ones = new[] { "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine", "Ten", "Eleven", "Twelve", "Thirteen", "Fourteen", "Fifteen", "Sixteen", "Seventeen", "Eighteen", "Ninteen" };
+		private static readonly string[] Ones = new[] { "One", "Two", "Three", "Four", "Five", "Six", "Seven", "Eight", "Nine", "Ten", "Eleven", "Twelve", "Thirteen", "Fourteen", "Fifteen", "Sixteen", "Seventeen", "Eighteen", "Nineteen" };
 		/// <summary>
 		/// The tens
 		/// </summary>
-		private static readonly string[] Tens = new[] { "Ten", "Twenty", "Thirty", "Fourty", "Fifty", "Sixty", "Seventy", "Eighty", "Ninety" };
+		private static readonly string[] Tens = new[] { "Ten", "Twenty", "Thirty", "Forty", "Fifty", "Sixty", "Seventy", "Eighty", "Ninety" };
 		/// <summary>
 		/// The seperators
 		/// </summary>
@@ -103,7 +103,9 @@ namespace System
 			{
 				var temp = valueString.Length < 3 ? valueString : valueString.Substring(valueString.Length - 3);
 				valueString = valueString.Length < 3 ? string.Empty : valueString.Remove(valueString.Length - 3);
-				result = GetWord(int.Parse(temp)) + Seperators[level++] + result;
+				var word = GetWord(int.Parse(temp));
+				result = word + (word.Length > 0 ? Seperators[level] : string.Empty) + result;
+				level++;
 			}
 			return result;
 		}

@@ -24,7 +24,7 @@ namespace System
         {
             if (s == null)
                 return null;
-            if (count > s.Length)
+            if (count >= s.Length)
                 return s;
             return s.Substring(0, count) + "...";
         }

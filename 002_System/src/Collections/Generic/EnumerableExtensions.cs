@@ -125,7 +125,7 @@ namespace System.Collections.Generic {
 		/// <summary>
 		/// This overload returns TResult?, so empty input gives null rather than default.
 		/// </summary>
-		public static TResult? MaxOrDefault<TSource, TResult>(this IEnumerable<TSource> source, Func<TSource, TResult> selector) where TResult : struct => !source.Any() ? default : source.Max(selector);
+		public static TResult? MaxOrDefault<TSource, TResult>(this IEnumerable<TSource> source, Func<TSource, TResult> selector) where TResult : struct => !source.Any() ? default : (TResult?)source.Max(selector);
 
 		public static T? MinOrNull<T>(this IEnumerable<T> source) where T : struct => !source.Any() ? default : (T?)source.Min();
 		public static T? MaxOrNull<T>(this IEnumerable<T> source) where T : struct => !source.Any() ? default : (T?)source.Max();

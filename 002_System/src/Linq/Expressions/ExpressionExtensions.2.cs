@@ -542,10 +542,8 @@ namespace System.Linq.Expressions
         /// <returns>A expression g</returns>
         public static Expression<Func<TModel, TItem>> GetListItemExpression<TModel, TItem>(this TModel model, Expression<Func<TModel, TItem[]>> getItems, int index)
         {
-            System.Reflection.PropertyInfo propertyInfo = (getItems.Body as MemberExpression).Member as System.Reflection.PropertyInfo;
-            Type array_t = propertyInfo.PropertyType;
-            MethodInfo getter = array_t.GetMethod("get_Item");
-            var getItem = Expression.Call(getItems.Body, getter, Expression.Constant(index));
+            // Arrays have no get_Item method: the element is read with an array index node.
+            var getItem = Expression.ArrayIndex(getItems.Body, Expression.Constant(index));
             return Expression.Lambda<Func<TModel, TItem>>(getItem, getItems.Parameters);
         }
 
@@ -565,8 +563,9 @@ namespace System.Linq.Expressions
 
         public static Expression<Func<TModel, TProperty>> GetListItemPropertyExpression<TModel, TItem, TProperty>(this TModel model, Expression<Func<TModel, IList<TItem>>> getItems, int index, Expression<Func<TItem, TProperty>> getProperty)
         {
-            System.Reflection.PropertyInfo propertyInfo = (getItems.Body as MemberExpression).Member as System.Reflection.PropertyInfo;
-            Type list_t = propertyInfo.PropertyType;
+            // The body's own type is the list type, whether it is a property access or the
+            // conversion that the overload below passes.
+            Type list_t = getItems.Body.Type;
             MethodInfo getter = list_t.GetMethod("get_Item");
             var getItem = Expression.Call(getItems.Body, getter, Expression.Constant(index));
 
