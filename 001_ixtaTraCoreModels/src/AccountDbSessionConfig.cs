@@ -11,7 +11,7 @@ namespace ixtaTra.Core.Models
 			this.AccountId = account.Id;
 			this.PrimaryInputLanguageCode = account.Preferences.PrimaryInputLanguageCode;
 			this.DisplayLanguageCode = account.Preferences.DisplayLanguageCode;
-            this.VatConfig = new VatConfig();
+            this.VatConfig = account.GetVatConfig();
 		}
 
 		public int AccountId { get; set; }

@@ -111,10 +111,13 @@ namespace ixtaTra.Core.Models
             var values = features.Get("MaxDiskSpace")?.Split(' ');
             if (values != null && values.Length > 0)
             {
-                long.TryParse(values[0], out maxdiskspace);
-                if (values.Length > 1)
+                if (!long.TryParse(values[0], out maxdiskspace))
                 {
-                    Enum.TryParse(values[1], out diskspace);
+                    maxdiskspace = AccountLimits.Default.MaxDiskSpace;
+                }
+                if (values.Length > 1 && !Enum.TryParse(values[1], out diskspace))
+                {
+                    diskspace = BytesUnit.Bytes;
                 }
             }
             return new AccountLimits

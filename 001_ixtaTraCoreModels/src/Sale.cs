@@ -317,7 +317,7 @@ namespace ixtaTra.Core.Models
                 {
                     subscription.RenewedOn = DateTime.UtcNow;
                     subscription.ExpiresOn = BillingCycleExtensions
-                        .Add(subscription.ExpiresOn.Value, subscription.BillingCycle)
+                        .Add(subscription.ExpiresOn.Value.Date.AddDays(1), subscription.BillingCycle)
                         .Date
                         .AddSeconds(-1);
 

@@ -164,6 +164,7 @@ namespace ixtaTra.Core.Models
                 case PriceField.UnitNetPrice:
                     item.UnitNetPrice = Round(item.UnitNetPrice, item.CurrencyDecimals);
                     item.TotalNetPrice = Round(item.UnitNetPrice * item.Quantity, item.CurrencyDecimals);
+                    item.TotalPrice = Round(item.UnitPrice * item.Quantity, item.CurrencyDecimals);
 
                     if (item.UnitPrice > item.UnitNetPrice)
                     {
@@ -188,6 +189,7 @@ namespace ixtaTra.Core.Models
                 case PriceField.TotalNetPrice:
                     item.TotalNetPrice = Round(item.TotalNetPrice, item.CurrencyDecimals);
                     item.UnitNetPrice = item.Quantity == 0.0m ? 0.0m : Round(item.TotalNetPrice / item.Quantity, item.CurrencyDecimals);
+                    item.TotalPrice = Round(item.UnitPrice * item.Quantity, item.CurrencyDecimals);
 
                     if (item.TotalPrice > item.TotalNetPrice)
                     {
@@ -214,6 +216,7 @@ namespace ixtaTra.Core.Models
 
                     item.UnitNetPrice = Round(item.UnitGrossPrice / (1.0m + item.VatRate), item.CurrencyDecimals);
                     item.TotalNetPrice = Round(item.TotalGrossPrice / (1.0m + item.VatRate), item.CurrencyDecimals);
+                    item.TotalPrice = Round(item.UnitPrice * item.Quantity, item.CurrencyDecimals);
 
                     if (item.UnitPrice > item.UnitNetPrice)
                     {
@@ -240,6 +243,7 @@ namespace ixtaTra.Core.Models
 
                     item.TotalNetPrice = Round(item.TotalGrossPrice / (1.0m + item.VatRate), item.CurrencyDecimals);
                     item.UnitNetPrice = Round(item.UnitGrossPrice / (1.0m + item.VatRate), item.CurrencyDecimals);
+                    item.TotalPrice = Round(item.UnitPrice * item.Quantity, item.CurrencyDecimals);
 
                     if (item.TotalPrice > item.TotalNetPrice)
                     {
