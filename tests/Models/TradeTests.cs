@@ -24,11 +24,8 @@ public class TradeTests
         return item;
     }
 
-    private static object Prices(ITradeItem e) => new
-    {
-        e.UnitPrice, e.TotalPrice, e.PercentageDiscount, e.UnitDiscount, e.TotalDiscount,
-        e.UnitNetPrice, e.TotalNetPrice, e.UnitGrossPrice, e.TotalGrossPrice
-    };
+    private static object Prices(ITradeItem e) => Prices(e.UnitPrice, e.TotalPrice, e.PercentageDiscount, e.UnitDiscount, e.TotalDiscount,
+        e.UnitNetPrice, e.TotalNetPrice, e.UnitGrossPrice, e.TotalGrossPrice);
 
     private static object Prices(decimal unitPrice, decimal totalPrice, decimal percentage, decimal unitDiscount, decimal totalDiscount,
         decimal unitNet, decimal totalNet, decimal unitGross, decimal totalGross) => new
