@@ -88,13 +88,8 @@ namespace System
 
         public static string ToWords(this decimal value, string majorUnitName, string minorUnitName, bool isMinorUnitMandatory)
         {
-            var parts = value.ToString(en_US).Split('.').ToList();
-            var hasMinorUnit = parts.Count > 1;
-
-            if (!hasMinorUnit)
-                parts.Add("0");
-            if (parts[1] == string.Empty)
-                parts[1] = "0";
+            var hasMinorUnit = value.ToString(en_US).Contains('.');
+            var parts = value.Round(2).ToString("0.00", en_US).Split('.').ToList();
 
             var majorUnit = long.Parse(parts[0]);
             var minorUnit = long.Parse(parts[1]);

@@ -67,6 +67,8 @@ public class NumberAndDateTests
     {
         Assert.Equal("Twelve euros and Fifty cents", 12.50m.ToWords("euros", "cents", false));
         Assert.Equal("Twelve euros and Five cents", 12.05m.ToWords("euros", "cents", false));
+        Assert.Equal("Twelve euros and Fifty cents", 12.5m.ToWords("euros", "cents", false));
+        Assert.Equal("Twelve euros and Fifty cents", 12.5000m.ToWords("euros", "cents", false));
         Assert.Equal("Seven euros", 7m.ToWords("euros", "cents", false));
         Assert.Equal("Seven euros and Zero cents", 7m.ToWords("euros", "cents", true));
         Assert.Equal("One Million", 1000000L.ToWords().Trim());
