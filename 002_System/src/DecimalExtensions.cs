@@ -88,8 +88,8 @@ namespace System
 
         public static string ToWords(this decimal value, string majorUnitName, string minorUnitName, bool isMinorUnitMandatory)
         {
-            var hasMinorUnit = value.ToString(en_US).Contains('.');
-            var parts = value.Round(2).ToString("0.00", en_US).Split('.').ToList();
+            var hasMinorUnit = value.Scale > 0;
+            var parts = value.Round(2).ToString("0.00", en_US).Split('.');
 
             var majorUnit = long.Parse(parts[0]);
             var minorUnit = long.Parse(parts[1]);
