@@ -12,7 +12,7 @@ namespace ixtaTra.Core.Models
 
 			if (applicationContext.DateFormat.HasValue()) culture.DateTimeFormat.ShortDatePattern = applicationContext.DateFormat;
 			if (applicationContext.TimeFormat.HasValue()) culture.DateTimeFormat.ShortTimePattern = applicationContext.TimeFormat;
-			if (culture.DateTimeFormat.AMDesignator == "" || culture.DateTimeFormat.AMDesignator == "") culture.DateTimeFormat.ShortTimePattern = culture.DateTimeFormat.ShortTimePattern.Replace("h", "H").Replace("t", "").Trim();
+			if (culture.DateTimeFormat.AMDesignator == "" || culture.DateTimeFormat.PMDesignator == "") culture.DateTimeFormat.ShortTimePattern = culture.DateTimeFormat.ShortTimePattern.Replace("h", "H").Replace("t", "").Trim();
 			
 			//CurrencyPositivePattern definition
 			//0: $[n]

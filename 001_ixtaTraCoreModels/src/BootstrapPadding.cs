@@ -5,7 +5,7 @@ namespace ixtaTra.Core.Models
     public enum BootstrapPadding : short
     {
         [Description("")]
-        Default,
+        Default = -1,
         [Description("p-0")]
         Zero = 0,
         [Description("p-1")]

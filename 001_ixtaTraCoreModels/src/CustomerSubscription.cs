@@ -115,7 +115,7 @@ namespace ixtaTra.Core.Models
                 {
                     maxdiskspace = AccountLimits.Default.MaxDiskSpace;
                 }
-                if (values.Length > 1 && !Enum.TryParse(values[1], out diskspace))
+                else if (values.Length > 1 && !Enum.TryParse(values[1], true, out diskspace))
                 {
                     diskspace = BytesUnit.Bytes;
                 }

@@ -89,7 +89,7 @@ namespace ixtaTra.Core.Models
 
                 public virtual ICollection<ProductPhoto> Photos { get; set; } = new List<ProductPhoto>();
 
-                public virtual ICollection<ProductBarcode> Barcodes { get; private set; }
+                public virtual ICollection<ProductBarcode> Barcodes { get; private set; } = new List<ProductBarcode>();
 
                 public virtual ICollection<ProductVariant> Variants { get; set; } = new List<ProductVariant>();
 

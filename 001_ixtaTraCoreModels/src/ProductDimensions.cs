@@ -43,7 +43,7 @@ namespace ixtaTra.Core.Models
                                 text += $"H:{Height.Value.ToString("0.###")}";
                         }
 
-                        text += Unit.GetDescription();
+                        text = text.TrimEnd(' ', 'x') + Unit.GetDescription();
 
                         return text;
                 }

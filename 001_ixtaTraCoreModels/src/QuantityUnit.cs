@@ -34,7 +34,7 @@ namespace ixtaTra.Core.Models
         CubicInch = 34,
         [Description("ft³")]
         CubicFoot = 35,
-        [Description("pt³")]
+        [Description("pt")]
         Pint = 36,                       //Pint is 16 fluid ounces and it's only for US
         [Description("gal")]
         Gallon = 37,

@@ -26,7 +26,7 @@ namespace ixtaTra.Core.Models
             where T2 : class, ITranslation, new()
         {
             var list = new List<T2>(languages.Count());
-            var existing = items.ToDictionary(t => t.LanguageCode);
+            var existing = items.Where(t => t.LanguageCode.HasValue()).ToDictionary(t => t.LanguageCode);
 
             foreach (var lan in languages.OrderBy(e => e.Priority))
             {

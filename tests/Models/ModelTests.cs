@@ -91,6 +91,7 @@ public class ModelTests
         Assert.False(ProductType.BookingAddon.IsBooking());
         Assert.True(((ProductType?)ProductType.BookingAddon).IsBookingOrAddon());
         Assert.False(((ProductType?)null).IsBookingOrAddon());
+        new Product().Barcodes.Add(new ProductBarcode());
     }
 
     [Fact]
@@ -306,6 +307,7 @@ public class ModelTests
 
         var forms = existing.ToList<ProductTranslation, TitleForm>(languages, t => new TitleForm { Title = t.Title });
         Assert.Equal(new[] { ("en", (string)null), ("el", "Τίτλος") }, forms.Select(f => (f.LanguageCode, f.Title)));
+        Assert.Equal(2, new[] { new ProductTranslation() }.ToList<ProductTranslation, TitleForm>(languages, t => new TitleForm()).Count);
 
         forms[0].Title = "Title";
         forms[1].Title = "";
@@ -385,6 +387,7 @@ public class ModelTests
         Assert.False(new ContactPhoneView().IsFax());
         Assert.Equal("Greek (Ελληνικά)", new InputLanguageView { Name = "Greek", NativeName = "Ελληνικά" }.GetFullName());
         Assert.Equal("English", new InputLanguageView { Name = "English", NativeName = "English" }.GetFullName());
+        Assert.Equal(("", "p-0"), (BootstrapPadding.Default.GetDescription(), BootstrapPadding.Zero.GetDescription()));
     }
 
     [Fact]

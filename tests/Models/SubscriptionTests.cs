@@ -71,6 +71,7 @@ public class SubscriptionTests
         var unlimited = WithPlan(PlatformPlan(("MaxProducts", "many"), ("MaxDiskSpace", "unlimited"))).GetAccountLimits();
         Assert.Equal((long.MaxValue, long.MaxValue), (unlimited.MaxProducts, unlimited.MaxDiskSpace));
         Assert.Equal(500L, WithPlan(PlatformPlan(("MaxDiskSpace", "500 bits"))).GetAccountLimits().MaxDiskSpace);
+        Assert.Equal(long.MaxValue, WithPlan(PlatformPlan(("MaxDiskSpace", "2.5 GB"))).GetAccountLimits().MaxDiskSpace);
         Assert.Same(AccountLimits.Default, WithPlan(new Product { Type = ProductType.SubscriptionService }).GetAccountLimits());
     }
 
