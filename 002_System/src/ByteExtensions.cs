@@ -20,7 +20,7 @@ namespace System
 		/// <returns></returns>
 		public static long ToInt64Hash(this byte[] data)
 		{
-			var hashProvider = new SHA256CryptoServiceProvider();
+			using var hashProvider = new SHA256CryptoServiceProvider();
 			var result = hashProvider.ComputeHash(data);
 			var firstVal = BitConverter.ToInt64(result, 0);
 			var secondVal = BitConverter.ToInt64(result, 8);

@@ -32,12 +32,12 @@ namespace System
 
         public static DateTime GetFirstDayOfWeek(this DateTime value)
         {
-            var weekId = value.GetWeekId();
+            var firstDayOfWeek = CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek;
 
-            while (weekId == value.GetWeekId())
+            while (value.DayOfWeek != firstDayOfWeek)
                 value = value.AddDays(-1);
 
-            return value.AddDays(1);
+            return value;
         }
 
         public static string ToShortDateString(this DateTime? value)

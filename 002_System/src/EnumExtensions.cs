@@ -60,7 +60,7 @@ namespace System
         {
             return value.GetType()
                 .GetField(value.ToString())
-                .GetCustomAttributes(typeof(T), false)
+                ?.GetCustomAttributes(typeof(T), false)
                 .OfType<T>()
                 .SingleOrDefault();
         }

@@ -27,7 +27,7 @@ namespace System
 		
 		public static long Div(this long i, long value)
 		{
-			return Convert.ToInt64(Math.Floor(Convert.ToDouble(i) / Convert.ToDouble(value)));
+			return Convert.ToInt64(Math.Floor(Convert.ToDecimal(i) / Convert.ToDecimal(value)));
 		}
 		
 		public static int Div(this int i, int value)
@@ -96,7 +96,7 @@ namespace System
 			{
 				return "Zero";
 			}
-			var valueString = value.ToString(en_US);
+			var valueString = value.ToString(en_US).TrimStart('-');
 			var level = 0;
 			var result = string.Empty;
 			while (valueString.Length > 0)
@@ -107,7 +107,7 @@ namespace System
 				result = word + (word.Length > 0 ? Seperators[level] : string.Empty) + result;
 				level++;
 			}
-			return result;
+			return (value < 0 ? "Minus " : string.Empty) + result;
 		}
 
 		/// <summary>

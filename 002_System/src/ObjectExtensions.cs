@@ -37,8 +37,8 @@ namespace System
                 var exp = node.Expression as ConstantExpression;
                 if (exp != null && exp.Value.GetType().Name.StartsWith("<>c__DisplayClass"))
                 {
-                    var obj = exp.Value.GetType().GetFields().Where(f => f.FieldType.IsIndexerType()).Single().GetValue(exp.Value);
-                    return Expression.Constant(obj);
+                    var obj = ((FieldInfo)node.Member).GetValue(exp.Value);
+                    return Expression.Constant(obj, node.Type);
                 }
                 return base.VisitMember(node);
             }
@@ -65,6 +65,8 @@ namespace System
 
             foreach (var part in propertyName.Split(new [] { '.' }))
             {
+                if (model == null)
+                    return default(TProperty);
                 var match = ArrayRegex.Match(part);
 
                 if (match.Success)
@@ -252,7 +254,7 @@ namespace System
 
         public static object GetNestedPropertyValue(this object model, string propertyPath, out PropertyInfo propertyInfo)
         {
-            if (propertyPath == null)
+            if (propertyPath == null || model == null)
             {
                 propertyInfo = null;
                 return null;

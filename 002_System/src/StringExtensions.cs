@@ -61,6 +61,8 @@ namespace System
         {
             if (s == null)
                 return null;
+            if (count > s.Length)
+                return s;
             return s.Substring(s.Length - count, count);
         }
 

@@ -234,7 +234,7 @@ namespace System
                 case TypeCode.Double:
                     return SqlDbType.Float;
                 case TypeCode.Decimal:
-                    return SqlDbType.Money;
+                    return SqlDbType.Decimal;
                 case TypeCode.DateTime:
                     return SqlDbType.DateTime;
                 case TypeCode.Byte:

@@ -12,7 +12,7 @@ namespace System
 
         public static bool HasHttpPort(this Uri uri)
         {
-            return uri.Port == 80 || uri.Port == 443;
+            return uri.Port == (uri.Scheme == Uri.UriSchemeHttps ? 443 : 80);
         }
 
         public static string GetHttpHost(this Uri uri)
@@ -27,11 +27,11 @@ namespace System
 
             if (parts.Length < 2) return null;
 
-            var qs = parts[1];
+            var qs = parts[1].Split('#')[0];
             var nameIs = name + "=";
             return string.Join(",", qs.Split('&')
                 .Where(x => x.StartsWith(nameIs))
-                .Select(x => x.Split('=')[1]));
+                .Select(x => WebUtility.UrlDecode(x.Split('=')[1])));
         }
 
         public static string SetQueryStringParam(string url, string name, string value)

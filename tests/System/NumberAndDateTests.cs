@@ -36,8 +36,8 @@ public class NumberAndDateTests
 
         Assert.Equal(24, InCulture("en-US", () => date.GetWeekId()));
         Assert.Equal(new DateTime(2024, 6, 9, 14, 30, 5, 250), InCulture("en-US", () => date.GetFirstDayOfWeek()));
-        // The week's first day never leaves the year: 3 January 2024 gives 1 January.
-        Assert.Equal(new DateTime(2024, 1, 1), InCulture("en-US", () => new DateTime(2024, 1, 3).GetFirstDayOfWeek()));
+        // The week's first day may lie in the year before: 3 January 2024 gives 31 December 2023.
+        Assert.Equal(new DateTime(2023, 12, 31), InCulture("en-US", () => new DateTime(2024, 1, 3).GetFirstDayOfWeek()));
     }
 
     [Fact]
@@ -77,6 +77,8 @@ public class NumberAndDateTests
         Assert.Equal("Forty", 40L.ToWords().Trim());
         Assert.Equal("One Hundred Fifteen", 115L.ToWords().Trim());
         Assert.Equal("Zero", 0L.ToWords());
+        Assert.Equal("Minus One Thousand Two", (-1002L).ToWords().Trim());
+        Assert.Equal("Minus Zero euros and Fifty cents", (-0.5m).ToWords("euros", "cents", false));
     }
 
     [Fact]

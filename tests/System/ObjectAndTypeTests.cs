@@ -41,6 +41,8 @@ public class ObjectAndTypeTests
         Assert.Equal("Volos", person.GetValueFor<string>("Items[1].City"));
         var i = 1;
         Assert.Equal("Volos", person.GetValueFor(m => m.Items[i].City));
+        var j = 0;
+        Assert.Equal("Patras", person.GetValueFor(m => m.Items[j].City));
         i = 0;
         Assert.Equal("Patras", person.GetValueFor(m => m.Items[i].City));
         person.SetValue(m => m.Address.City, "Sparta");
@@ -100,7 +102,7 @@ public class ObjectAndTypeTests
         Assert.Equal(new[] { typeof(IEnumerable<int>) }, typeof(List<int>).GetGenericInterfaces(typeof(IEnumerable<>)));
         Assert.Equal(SqlDbType.Int, typeof(int?).ToSqlDbType());
         Assert.Equal(SqlDbType.UniqueIdentifier, typeof(Guid).ToSqlDbType());
-        Assert.Equal(SqlDbType.Money, typeof(decimal).ToSqlDbType());
+        Assert.Equal(SqlDbType.Decimal, typeof(decimal).ToSqlDbType());
         Assert.Throws<ArgumentException>(() => typeof(object).ToSqlDbType());
         Assert.Equal(typeof(string), typeof(Person).GetProperty("Name").GetReturnType());
         Assert.Equal(typeof(string), typeof(Person).GetField("Nickname").GetReturnType());
@@ -125,6 +127,7 @@ public class ObjectAndTypeTests
         Assert.Equal(both, new[] { BookingType.VehicleBooking, BookingType.TransferBooking }.ToFlags());
         Assert.Equal(new short[] { 1, 4 }, ((short)5).GetFlags());
         Assert.Equal(5, both.ToInt32());
+        Assert.Null(both.GetDescription());
         Assert.Equal("kg", WeightUnit.Kilograms.GetDescription());
         Assert.Equal("g", WeightUnit.Grams.GetAttribute<DescriptionAttribute>().Description);
         Assert.Null(Color.Red.GetDescription());

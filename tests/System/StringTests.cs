@@ -17,6 +17,7 @@ public class StringTests
         Assert.Equal("Hello", "Hello World".Left(5));
         Assert.Equal("key", "key=value".Left('='));
         Assert.Equal("World", "Hello World".Right(5));
+        Assert.Equal("Hi", "Hi".Right(5));
         Assert.Equal("value", "key=value".Right('='));
         Assert.Equal("b", "a::b".Right("::"));
         Assert.Equal("/to", "path/to".StartFrom('/'));

@@ -31,7 +31,7 @@ public class XmlUriImageTests
         Assert.Equal("https://shop.example.com:8443", new Uri("https://shop.example.com:8443/x?y=1").GetHttpBaseUrl());
         Assert.Equal("http://shop.example.com", new Uri("http://shop.example.com/x").GetHttpBaseUrl());
         Assert.Equal("shop.example.com", new Uri("https://shop.example.com/").GetHttpHost());
-        Assert.True(new Uri("http://shop.example.com:443/").HasHttpPort());
+        Assert.False(new Uri("http://shop.example.com:443/").HasHttpPort());
         Assert.False(new Uri("http://shop.example.com:8080/").HasHttpPort());
         Assert.Equal("1,3", UriHelper.GetQueryStringParam("/p?a=1&b=2&a=3", "a"));
         Assert.Equal("", UriHelper.GetQueryStringParam("/p?b=2", "a"));
@@ -39,6 +39,7 @@ public class XmlUriImageTests
         Assert.Equal("/p?a=x+y", UriHelper.SetQueryStringParam("/p?a=1", "a", "x y"));
         Assert.Equal("/p?a=1&b=2", UriHelper.SetQueryStringParam("/p?a=1", "b", "2"));
         Assert.Equal("/p?b=2", UriHelper.SetQueryStringParam("/p", "b", "2"));
+        Assert.Equal("x y", UriHelper.GetQueryStringParam(UriHelper.SetQueryStringParam("/p", "a", "x y"), "a"));
         Assert.Throws<ArgumentNullException>(() => UriHelper.SetQueryStringParam(null, "b", "2"));
     }
 
@@ -55,6 +56,7 @@ public class XmlUriImageTests
     public void S16_StreamsAndImageDownsizing()
     {
         var bytes = Png(200, 100).GetBytes();
+        Assert.Equal(new byte[] { 2, 3 }, new MemoryStream(new byte[] { 1, 2, 3 }) { Position = 1 }.GetBytes());
         var reduced = new MemoryStream(bytes).ReadAsImageBytes("image/png", 50);
         using (var image = Image.FromStream(new MemoryStream(reduced)))
         {

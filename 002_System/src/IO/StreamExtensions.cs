@@ -14,10 +14,8 @@ namespace System.IO
 
 		public static byte[] GetBytes(this Stream stream)
 		{
-			byte[] bytes = new byte[stream.Length];
 			using var reader = new BinaryReader(stream);
-			reader.Read(bytes, 0, bytes.Length);
-			return bytes;
+			return reader.ReadBytes((int)(stream.Length - stream.Position));
 		}
 	}
 }

@@ -48,7 +48,7 @@ namespace System.Collections.Concurrent
             if (!source.TryGetValue(key, out T value))
             {
                 value = find();
-                source.TryAdd(key, value);
+                value = source.GetOrAdd(key, value) is T cached ? cached : value;
             }
             return value;
         }
@@ -68,7 +68,7 @@ namespace System.Collections.Concurrent
             if (!source.TryGetValue(key, out T value))
             {
                 value = await find();
-                source.TryAdd(key, value);
+                value = source.GetOrAdd(key, value) is T cached ? cached : value;
             }
             return value;
         }
