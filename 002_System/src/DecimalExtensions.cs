@@ -89,12 +89,13 @@ namespace System
         public static string ToWords(this decimal value, string majorUnitName, string minorUnitName, bool isMinorUnitMandatory)
         {
             var hasMinorUnit = value.Scale > 0;
-            var parts = Math.Abs(value).Round(2).ToString("0.00", en_US).Split('.');
+            var rounded = value.Round(2);
+            var parts = Math.Abs(rounded).ToString("0.00", en_US).Split('.');
 
             var majorUnit = long.Parse(parts[0]);
             var minorUnit = long.Parse(parts[1]);
 
-            var createdMajorUnitWords = ((value.Round(2) < 0 ? "Minus " : string.Empty) + (majorUnit.ToWords()).Trim() + " " + majorUnitName).Trim();
+            var createdMajorUnitWords = ((rounded < 0 ? "Minus " : string.Empty) + (majorUnit.ToWords()).Trim() + " " + majorUnitName).Trim();
             var createdMinorUnitWords = ((minorUnit.ToWords()).Trim() + " " + minorUnitName).Trim();
 
             if (hasMinorUnit || (!hasMinorUnit & isMinorUnitMandatory))

@@ -12,24 +12,6 @@ namespace System
 
     public static class ObjectExtensions
     {
-        private static bool IsIndexerType(this Type type)
-        {
-            switch (Type.GetTypeCode(type))
-            {
-                case TypeCode.SByte:
-                case TypeCode.Byte:
-                case TypeCode.Int16:
-                case TypeCode.UInt16:
-                case TypeCode.Int32:
-                case TypeCode.UInt32:
-                case TypeCode.Int64:
-                case TypeCode.UInt64:
-                    return true;
-                default:
-                    return false;
-            }
-        }
-        
         private class DisplayClassReplacer : ExpressionVisitor
         {
             protected override Expression VisitMember(MemberExpression node)
