@@ -23,7 +23,7 @@ namespace System.Linq.Expressions
         /// </summary>
         private class PropertyCast
         {
-            public System.Reflection.PropertyInfo PropertyInfo { get; set; }
+            public PropertyInfo PropertyInfo { get; set; }
             public Type CastType { get; set; }
         }
 
@@ -72,7 +72,7 @@ namespace System.Linq.Expressions
                 throw new ArgumentException("The given lambda expression must be a member expression");
             }
 
-            return ((MemberExpression)itemLambda.Body, (MemberExpression)propertyLambda.Body)!;
+            return ((MemberExpression)itemLambda.Body, (MemberExpression)propertyLambda.Body);
         }
 
         public static string GetStringExpression<TModel, TProperty>(this TModel model, Expression<Func<TModel, TProperty>> lambda)
@@ -99,12 +99,12 @@ namespace System.Linq.Expressions
             // p.Child yields p.Child.Child.Property. The child's own parameter is discarded, and a
             // null propertyExpression returns the parent body as it is.
             Expression result = lambda.Body;
-            List<System.Reflection.PropertyInfo> properties = new List<System.Reflection.PropertyInfo>();
+            List<PropertyInfo> properties = new List<PropertyInfo>();
             while (propertyExpression != null)
             {
                 // Fields are rejected. The walk stops at the first target that is not a member
                 // access, such as the parameter, and nothing below it is copied.
-                if (!(propertyExpression.Member is System.Reflection.PropertyInfo pi))
+                if (!(propertyExpression.Member is PropertyInfo pi))
                 {
                     throw new ArgumentException("The given lamda expression must consist of properties only");
                 }
@@ -115,7 +115,7 @@ namespace System.Linq.Expressions
 
             // properties is now in the correct order
 
-            foreach (System.Reflection.PropertyInfo pi in properties)
+            foreach (PropertyInfo pi in properties)
             {
                 result = Expression.Property(result, pi);
             }
@@ -143,7 +143,7 @@ namespace System.Linq.Expressions
             }
 
             // Fields are refused here, even though the text builder below accepts any member.
-            if (!(memberExpression.Member is System.Reflection.PropertyInfo))
+            if (!(memberExpression.Member is PropertyInfo))
             {
                 throw new ArgumentException("The given expression must be a property expression: " + expression);
             }
@@ -165,7 +165,7 @@ namespace System.Linq.Expressions
                 // yields "Person.Title" and the cast type is left out.
                 if (node.NodeType == ExpressionType.TypeAs)
                 {
-                    node = (node as Linq.Expressions.UnaryExpression).Operand;
+                    node = ((UnaryExpression)node).Operand;
                 }
                 if (node.NodeType == ExpressionType.MemberAccess)
                 {
@@ -272,9 +272,7 @@ namespace System.Linq.Expressions
             }
 
             ParameterExpressionReplacer replacer = new ParameterExpressionReplacer(expression.Parameters[0], replacement);
-            Expression exp = replacer.Visit(expression.Body);
-            LambdaExpression result = Expression.Lambda(exp, replacement);
-            return result;
+            return Expression.Lambda(replacer.Visit(expression.Body), replacement);
         }
 
         /// <summary>
@@ -294,9 +292,7 @@ namespace System.Linq.Expressions
             // parameter. With expression a => a.City and replacement e => e.Address, the result is
             // e => e.Address.City, with e as its parameter.
             ParameterExpressionReplacer replacer = new ParameterExpressionReplacer(expression.Parameters[0], replacement.Body);
-            Expression exp = replacer.Visit(expression.Body);
-            LambdaExpression result = Expression.Lambda(exp, replacement.Parameters[0]);
-            return result;
+            return Expression.Lambda(replacer.Visit(expression.Body), replacement.Parameters[0]);
         }
 
         /// <summary>
@@ -315,7 +311,7 @@ namespace System.Linq.Expressions
             // Walks from the outermost access down to the parameter. Each property, and any as
             // cast, is recorded at the head of the list, so the list ends up root-first. The old
             // parameter itself is not kept.
-            Expression toExpression = (Expression)expression;
+            Expression toExpression = expression;
             List<PropertyCast> list = new List<PropertyCast>();
             while (true)
             {
@@ -349,11 +345,11 @@ namespace System.Linq.Expressions
                         continue;
 
                     case ExpressionType.TypeAs:
-                        MemberExpression me1 = (MemberExpression)((UnaryExpression)toExpression).Operand;
+                        MemberExpression castMember = (MemberExpression)((UnaryExpression)toExpression).Operand;
                         // The step is recorded under the property that the as cast wraps, together
                         // with the cast's target type, and the walk continues below that property.
-                        list.Insert(0, new PropertyCast() { PropertyInfo = (PropertyInfo)me1.Member, CastType = ((UnaryExpression)toExpression).Type });
-                        toExpression = me1.Expression;
+                        list.Insert(0, new PropertyCast() { PropertyInfo = (PropertyInfo)castMember.Member, CastType = ((UnaryExpression)toExpression).Type });
+                        toExpression = castMember.Expression;
                         continue;
 
                     default:
@@ -392,7 +388,7 @@ namespace System.Linq.Expressions
             // GetValueOrDefault(GetValueOrDefault(e.Child, x => x.Property), x => x.Property2)
             // when Property is also a class. The next name is then looked up on the type of that
             // call. Parents of value type get plain accesses.
-            System.Reflection.PropertyInfo parentProperty = null;
+            PropertyInfo parentProperty = null;
 
             // Loop through the parts
             foreach (string name in nameParts)
@@ -400,8 +396,8 @@ namespace System.Linq.Expressions
                 // Build an expression for the property with the name we've got, i.e. e.Property
                 MemberExpression newPropertyEx = Expression.Property(expr, name);
 
-                // If we can't figure out the System.Reflection.PropertyInfo for this member, it's an invalid path
-                System.Reflection.PropertyInfo newProperty = newPropertyEx.Member as System.Reflection.PropertyInfo;
+                // If we can't figure out the PropertyInfo for this member, it's an invalid path
+                PropertyInfo newProperty = newPropertyEx.Member as PropertyInfo;
                 if (newProperty == null)
                 {
                     throw new ArgumentException("Path must consist only of properties");
@@ -461,9 +457,7 @@ namespace System.Linq.Expressions
                 throw new ArgumentNullException(nameof(sourceType));
             }
             ParameterExpression param = Expression.Parameter(sourceType, "e");
-            Expression ex = param.GetExpressionFromPropertyPath(propertyPath);
-            LambdaExpression le = Expression.Lambda(ex, param);
-            return le;
+            return Expression.Lambda(param.GetExpressionFromPropertyPath(propertyPath), param);
         }
 
         /// <summary>
@@ -489,8 +483,7 @@ namespace System.Linq.Expressions
             // TDelegate must take sourceType and return the path expression's type, for example
             // Func<Person, string> for a string path on Person. Otherwise Expression.Lambda throws
             // ArgumentException.
-            Expression<TDelegate> le = Expression.Lambda<TDelegate>(ex, param);
-            return le;
+            return Expression.Lambda<TDelegate>(ex, param);
         }
 
         /// <summary>
@@ -523,7 +516,7 @@ namespace System.Linq.Expressions
 
                 // A null instance makes this a static call, with the inner step e.Child passed as
                 // the first argument.
-                Expression valueOrDefaultCall = Expression.Call((Expression)null, valueOrDefaultMethod, childMe, valueOrDefaultMethodCallArguments);
+                Expression valueOrDefaultCall = Expression.Call(null, valueOrDefaultMethod, childMe, valueOrDefaultMethodCallArguments);
 
                 // Reuses the original parameters, so the delegate signature stays Func<TEntity,
                 // TProperty>.
@@ -551,12 +544,12 @@ namespace System.Linq.Expressions
         {
             // The body must be a direct property access such as e => e.Addresses. With any other
             // body the as casts yield null, and the next line throws NullReferenceException.
-            System.Reflection.PropertyInfo propertyInfo = (getItems.Body as MemberExpression).Member as System.Reflection.PropertyInfo;
-            Type list_t = propertyInfo.PropertyType;
+            PropertyInfo propertyInfo = (getItems.Body as MemberExpression).Member as PropertyInfo;
+            Type listType = propertyInfo.PropertyType;
             // The indexer getter is taken from the property's declared type, such as List<Address>
             // or IList<Address>. The index is built in as a constant, giving e => e.Addresses[2].
             // The index is not range-checked here, only when the lambda runs.
-            MethodInfo getter = list_t.GetMethod("get_Item");
+            MethodInfo getter = listType.GetMethod("get_Item");
             var getItem = Expression.Call(getItems.Body, getter, Expression.Constant(index));
             return Expression.Lambda<Func<TModel, TItem>>(getItem, getItems.Parameters);
         }
@@ -565,12 +558,12 @@ namespace System.Linq.Expressions
         {
             // The body's own type is the list type, whether it is a property access or the
             // conversion that the overload below passes.
-            Type list_t = getItems.Body.Type;
-            MethodInfo getter = list_t.GetMethod("get_Item");
+            Type listType = getItems.Body.Type;
+            MethodInfo getter = listType.GetMethod("get_Item");
             var getItem = Expression.Call(getItems.Body, getter, Expression.Constant(index));
 
             // replace member expression with a new member expression based on getItem to be reusable
-            var replacer = new MemberExpressionVisitor(me => Expression.Property(getItem, (System.Reflection.PropertyInfo)me.Member));
+            var replacer = new MemberExpressionVisitor(me => Expression.Property(getItem, (PropertyInfo)me.Member));
             var getProp = (MemberExpression)replacer.Visit(getProperty.Body);
             
             // The item lambda's own parameter is gone after the rewrite, so the result takes only
@@ -587,15 +580,14 @@ namespace System.Linq.Expressions
             return GetListItemPropertyExpression(model, Expression.Lambda<Func<TModel, IList<TItem>>>(convertIList, parameter), i, getProperty);
         }
 
-        public static LambdaExpression CreateLambda(this System.Type type, string propertyName)
+        public static LambdaExpression CreateLambda(this Type type, string propertyName)
         {
             ParameterExpression parameter = Expression.Parameter(type, "e");
 
             // Works like GetExpression(string) but without the generic model: it takes one
             // property name on type and returns an untyped lambda.
             MemberExpression property = Expression.Property(parameter, propertyName);
-            LambdaExpression lambda = Expression.Lambda(property, parameter);
-            return lambda;
+            return Expression.Lambda(property, parameter);
         }
 
         public static bool Is<TModel, TProperty>(this Expression<Func<TModel, TProperty>> source, Expression<Func<TModel, TProperty>> target)
@@ -745,7 +737,7 @@ namespace System.Linq.Expressions
             // Enumerable.First(source), though it has one argument, does not.
             return methodExpression.Method.DeclaringType
                 .GetDefaultMembers()
-                .OfType<System.Reflection.PropertyInfo>()
+                .OfType<PropertyInfo>()
                 .Any(p => p.GetGetMethod() == methodExpression.Method);
         }
     }

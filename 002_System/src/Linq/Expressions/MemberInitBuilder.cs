@@ -5,6 +5,7 @@
  * member-init node.
  */
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace System.Linq.Expressions
 {
@@ -12,7 +13,7 @@ namespace System.Linq.Expressions
     {
         private readonly ParameterExpression _parameter;
 
-        public List<System.Linq.Expressions.MemberAssignment> Bindings { get; } = new List<MemberAssignment>();
+        public List<MemberAssignment> Bindings { get; } = new List<MemberAssignment>();
 
         public MemberInitBuilder()
         {
@@ -21,7 +22,7 @@ namespace System.Linq.Expressions
         
         public void AddBinding<TProperty>(Expression<Func<TResult, TProperty>> property, Expression<Func<TInput, TProperty>> assignment)
         {
-            System.Reflection.PropertyInfo destination = (System.Reflection.PropertyInfo)((MemberExpression)property.Body).Member;
+            PropertyInfo destination = (PropertyInfo)((MemberExpression)property.Body).Member;
             Bindings.Add(Expression.Bind(destination, assignment.ReplaceParameter(_parameter).Body));
         }
 
