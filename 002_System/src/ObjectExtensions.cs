@@ -308,9 +308,9 @@ namespace System
             if (jValue?.Value == null)
                 return null;
 
-            var value1 = jValue.Type == JTokenType.Date ? jValue?.ToString("o", System.Globalization.CultureInfo.InvariantCulture) : jValue?.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            var text = jValue.Type == JTokenType.Date ? jValue?.ToString("o", System.Globalization.CultureInfo.InvariantCulture) : jValue?.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
-            return new Dictionary<string, string> { { token.Path, value1 } };
+            return new Dictionary<string, string> { { token.Path, text } };
         }
     }
 }

@@ -22,8 +22,7 @@ namespace System.Collections.Concurrent
         {
             if (source.TryGetValue(key, out object val) && val is T)
             {
-                T castedVal = (T)val;
-                value = castedVal;
+                value = (T)val;
                 return true;
             }
             else

@@ -50,7 +50,7 @@ namespace System.Linq.Expressions.Util
             // Method and are then compared by the base overload.
             return binaryFingerprint != null &&
                    Equals(Method, binaryFingerprint.Method) &&
-                   Equals((ExpressionFingerprint)binaryFingerprint);
+                   base.Equals(binaryFingerprint);
         }
 
         /// <summary>

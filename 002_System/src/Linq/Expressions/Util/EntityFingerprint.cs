@@ -15,7 +15,7 @@ namespace System.Linq.Expressions.Util
         {
             IndexExpressionFingerprint other = obj as IndexExpressionFingerprint;
             return other != null
-                && object.Equals((object)Indexer, (object)other.Indexer)
+                && object.Equals(Indexer, other.Indexer)
                 && base.Equals(other);
         }
 
@@ -39,7 +39,7 @@ namespace System.Linq.Expressions.Util
         {
             MemberExpressionFingerprint other = obj as MemberExpressionFingerprint;
             return other != null
-                && object.Equals((object)Member, (object)other.Member)
+                && object.Equals(Member, other.Member)
                 && base.Equals(other);
         }
 
@@ -63,7 +63,7 @@ namespace System.Linq.Expressions.Util
         {
             MethodCallExpressionFingerprint other = obj as MethodCallExpressionFingerprint;
             return other != null
-                && object.Equals((object)Method, (object)other.Method)
+                && object.Equals(Method, other.Method)
                 && base.Equals(other);
         }
 
@@ -87,7 +87,7 @@ namespace System.Linq.Expressions.Util
         {
             UnaryExpressionFingerprint other = obj as UnaryExpressionFingerprint;
             return other != null
-                && object.Equals((object)Method, (object)other.Method)
+                && object.Equals(Method, other.Method)
                 && base.Equals(other);
         }
 
