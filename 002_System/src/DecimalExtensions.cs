@@ -83,7 +83,7 @@ namespace System
 
         public static decimal Normalize(this decimal value)
         {
-            return value/new decimal(268435456, 1042612833, 542101086, false, 28);
+            return value/1.0000000000000000000000000000m;
         }
 
         public static string ToWords(this decimal value, string majorUnitName, string minorUnitName, bool isMinorUnitMandatory)

@@ -1,4 +1,3 @@
-using Guid = System.Guid;
 using System.Security.Cryptography;
 
 
