@@ -106,7 +106,7 @@ namespace ixtaTra.Core.Models
                 maxproducts = AccountLimits.Default.MaxProducts;
             }
 
-            var diskspace = BytesUnit.Bytes;
+            var diskSpaceUnit = BytesUnit.Bytes;
             long maxdiskspace = AccountLimits.Default.MaxDiskSpace;
             var values = features.Get("MaxDiskSpace")?.Split(' ');
             if (values != null && values.Length > 0)
@@ -115,15 +115,15 @@ namespace ixtaTra.Core.Models
                 {
                     maxdiskspace = AccountLimits.Default.MaxDiskSpace;
                 }
-                else if (values.Length > 1 && !Enum.TryParse(values[1], true, out diskspace))
+                else if (values.Length > 1 && !Enum.TryParse(values[1], true, out diskSpaceUnit))
                 {
-                    diskspace = BytesUnit.Bytes;
+                    diskSpaceUnit = BytesUnit.Bytes;
                 }
             }
             return new AccountLimits
             {
                 MaxProducts = maxproducts,
-                MaxDiskSpace = maxdiskspace * (long)diskspace
+                MaxDiskSpace = maxdiskspace * (long)diskSpaceUnit
             };
         }
 

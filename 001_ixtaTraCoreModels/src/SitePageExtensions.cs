@@ -14,7 +14,7 @@ namespace ixtaTra.Core.Models
             // from overflowing.
             var pageTypeValue = page.Id - page.SiteId;
 
-            if (pageTypeValue >= 0 && pageTypeValue <= 255)
+            if (pageTypeValue >= 0 && pageTypeValue <= byte.MaxValue)
             {
                 var pageType = Convert.ToByte(pageTypeValue);
 
