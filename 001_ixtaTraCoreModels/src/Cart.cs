@@ -10,7 +10,7 @@ namespace ixtaTra.Core.Models
         public int AccountId { get; set; }
         public long SiteId { get; set; }
         public virtual ICollection<CartItem> Items { get; set; } = new List<CartItem>();
-        System.Collections.Generic.IEnumerable<ICartItem> ICart.Items => Items;
+        IEnumerable<ICartItem> ICart.Items => Items;
         public bool HasShipping => Items.Any(e => e.Product.Type == ProductType.Merchandise);
 
         public PickupLocation PickupLocation { get; set; }

@@ -21,7 +21,7 @@ namespace ixtaTra.Core.Models
 
         public Type TargetModelType
         {
-            get => TargetModel.HasValue() ? Type.GetType(TargetModel) : (Type)null;
+            get => TargetModel.HasValue() ? Type.GetType(TargetModel) : null;
         }
 
         public Type TargetSettingsType

@@ -42,32 +42,32 @@ namespace ixtaTra.Core.Models
                 {
                     switch (timeGroup)
                     {
-                        case Models.TimeGroup.Month:
+                        case TimeGroup.Month:
                             for (int dateKey = min; dateKey <= max; dateKey++)
                             {
                                 labels.Add(new System.DateTime(((dateKey - 1) / 12), ((dateKey - 1) % 12) + 1, 1).ToString("MMM yyyy"));
                             }
                             break;
-                        case Models.TimeGroup.Quarter:
+                        case TimeGroup.Quarter:
                             for (int dateKey = min; dateKey <= max; dateKey++)
                             {
                                 labels.Add($"{(dateKey - 1) / 4}-Q{((dateKey - 1) % 4) + 1}");
                             }
                             break;
-                        case Models.TimeGroup.Day:
+                        case TimeGroup.Day:
                             for (int dateKey = min; dateKey <= max; dateKey++)
                             {
                                 labels.Add(new System.DateTime(1900, 1, 1).AddDays(dateKey).ToShortDateString());
                             }
                             break;
-                        case Models.TimeGroup.Week:
+                        case TimeGroup.Week:
                             for (int dateKey = min; dateKey <= max; dateKey++)
                             {
                                 var start = new System.DateTime(1900, 1, 1).AddDays(dateKey * 7);
                                 labels.Add(start.ToShortDateString() + " - " + start.AddDays(6).ToShortDateString());
                             }
                             break;
-                        case Models.TimeGroup.Year:
+                        case TimeGroup.Year:
                             for (int dateKey = min; dateKey <= max; dateKey++)
                             {
                                 labels.Add(dateKey.ToString());

@@ -374,7 +374,7 @@ namespace ixtaTra.Core.Models
         private readonly Func<ITradeItem, decimal> _validation;
         private readonly Func<ITradeItem, byte> _precision;
 
-        private TradeItemRule(TradeItemRuleName name, System.Linq.Expressions.Expression<Func<ITradeItem, decimal>> property, Func<ITradeItem, decimal> validation, Func<ITradeItem, byte> precision)
+        private TradeItemRule(TradeItemRuleName name, Expression<Func<ITradeItem, decimal>> property, Func<ITradeItem, decimal> validation, Func<ITradeItem, byte> precision)
         {
             RuleName = name;
             PropertyName = property.GetExpressionText();
@@ -383,12 +383,12 @@ namespace ixtaTra.Core.Models
             _precision = precision;
         }
 
-        private TradeItemRule(TradeItemRuleName name, System.Linq.Expressions.Expression<Func<ITradeItem, decimal>> property, Func<ITradeItem, decimal> validation)
+        private TradeItemRule(TradeItemRuleName name, Expression<Func<ITradeItem, decimal>> property, Func<ITradeItem, decimal> validation)
             : this(name, property, validation, e => e.CurrencyDecimals)
         {
         }
 
-        private TradeItemRule(TradeItemRuleName name, System.Linq.Expressions.Expression<Func<ITradeItem, decimal>> property, Func<ITradeItem, decimal> validation, byte precision)
+        private TradeItemRule(TradeItemRuleName name, Expression<Func<ITradeItem, decimal>> property, Func<ITradeItem, decimal> validation, byte precision)
             : this(name, property, validation, e => precision)
         {
         }
