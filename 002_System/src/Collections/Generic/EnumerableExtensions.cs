@@ -84,16 +84,16 @@ namespace System.Collections.Generic {
 		/// gets 1: three items pass 1, 2, 3. A null collection is not skipped.
 		/// </summary>
 		public static List<U> Each<T, U>(this IEnumerable<T> collection, Func<T, short, U> action) {
-			List<U> collections = new List<U>();
+			List<U> results = new List<U>();
 			short index = 0;
-			foreach (T item in collection) collections.Add(action(item, ++index));
-			return collections;
+			foreach (T item in collection) results.Add(action(item, ++index));
+			return results;
 		}
 		public static async Task<List<U>> EachAsync<T, U>(this IEnumerable<T> collection, Func<T, short, Task<U>> action) {
-			List<U> collections = new List<U>();
+			List<U> results = new List<U>();
 			short index = 0;
-			foreach (T item in collection) collections.Add(await action(item, ++index));
-			return collections;
+			foreach (T item in collection) results.Add(await action(item, ++index));
+			return results;
 		}
 		/// <summary>
 		/// Also numbers items from 1, and returns the same list instance so the call can be
